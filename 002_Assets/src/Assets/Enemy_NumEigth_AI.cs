@@ -1,0 +1,127 @@
+using UnityEngine;
+using System.Collections;
+
+public class Enemy_NumEigth_AI : MonoBehaviour {
+		public float Blood;
+		public GameObject Enemy_NumEigth_GameObject;
+		public float Enemy_NumEigth_Speed;
+		public float Attack;
+		public GameObject FirePre;
+		public GameObject FirePoint;
+		private GameObject ClosestEnemy;
+		private GameObject FindPlane;
+		private bool isBeHit;
+		private bool isBack;
+		private bool isDeath;
+		private bool isHaveTarget;
+	
+		public AudioClip audio_beida;
+		public AudioClip audio_death;
+		GameObject FindClosestEnemy () {
+				GameObject[] gos;
+				gos = GameObject.FindGameObjectsWithTag ("Chicken");
+				if (gos != null) {
+						foreach (GameObject go in gos) {
+								if (!go.GetComponent<ChickenSprit> ().isBeLocking) {
+										go.GetComponent<ChickenSprit> ().isBeLocking = true;
+										return go;
+								}
+
+						}
+				}
+				return null;
+		}
+		IEnumerator Start () {
+			Blood = 150f + 2 * EnemyGenerate.Stage;
+				Enemy_NumEigth_GameObject.animation.wrapMode = WrapMode.Loop;
+				Enemy_NumEigth_GameObject.animation ["xg07_siwang"].wrapMode = WrapMode.Once;
+				Enemy_NumEigth_GameObject.animation ["xg07_beida"].wrapMode = WrapMode.Once;
+				Enemy_NumEigth_GameObject.animation.CrossFade ("xg07_zhanli");
+				isBack = false;
+				isDeath = false;
+				isBeHit = false;
+				FindPlane = GameObject.Find ("zhujue");
+				ClosestEnemy = FindClosestEnemy ();
+				if (ClosestEnemy == null) {
+						isHaveTarget = false;
+				} else {
+						isHaveTarget = true;
+						ClosestEnemy.GetComponent<ChickenSprit> ().Blood_loss = Attack;
+				}
+				while (true) {
+						
+						yield return StartCoroutine (run ());
+				}
+		}
+		IEnumerator run () {
+				if (Blood <= 0) {
+						mygame.myaudio.PlayOneShot(audio_death);
+				mygame.mymoney += 120 + 2 * EnemyGenerate.Stage;
+				mygame.myscore += 120 + 2 * EnemyGenerate.Stage;
+				}
+				if (Blood <= 0 || isDeath == true) {
+						Enemy_NumEigth_GameObject.animation.CrossFade ("xg07_siwang");
+						yield return new WaitForSeconds (Enemy_NumEigth_GameObject.animation ["xg07_siwang"].length);
+						if (ClosestEnemy != null) {
+								ClosestEnemy.GetComponent<ChickenSprit> ().isBeLocking = false;
+						}
+						Destroy (gameObject);
+				} else if (isHaveTarget == false) {
+						if (transform.position.x - (FindPlane.transform.position.x + FindPlane.transform.localScale.x) > 0f && isBack == false) {
+								transform.Translate (Vector3.right * Time.deltaTime * Enemy_NumEigth_Speed);
+						} else if (transform.position.x - (FindPlane.transform.position.x + FindPlane.transform.localScale.x) <= 0f) {
+								isBack = true;
+						}
+						if (isBack == true) {
+								Enemy_NumEigth_GameObject.gameObject.transform.localScale = new Vector3 (-1, 1, 1);
+								transform.Translate (-Vector3.right * Time.deltaTime * Enemy_NumEigth_Speed);
+						}
+						Enemy_NumEigth_GameObject.animation.CrossFade ("xg07_xingzou");
+				} else {
+						if (isBack == false) {
+								if (ClosestEnemy == null || ClosestEnemy.GetComponent<ChickenSprit> ().Chicken_Boold <= 0f) {
+										isBack = true;
+								} else if (transform.position.x - (ClosestEnemy.transform.position.x + ClosestEnemy.transform.localScale.x + ClosestEnemy.transform.localScale.x) > 0f) {
+										Vector3 target = new Vector3 (ClosestEnemy.transform.position.x, ClosestEnemy.transform.position.y, ClosestEnemy.transform.position.y);
+										transform.position = Vector3.MoveTowards (transform.position, target, Time.deltaTime * Enemy_NumEigth_Speed);
+								} else if (ClosestEnemy == null) {
+										isBack = true;
+								} else {
+										Enemy_NumEigth_GameObject.animation.CrossFade ("xg07_gongji");
+										yield return new WaitForSeconds (Enemy_NumEigth_GameObject.animation ["xg07_gongji"].length);
+										Instantiate (FirePre, FirePoint.gameObject.transform.position, FirePoint.gameObject.transform.rotation);
+										ClosestEnemy.GetComponent<ChickenSprit> ().isBeHit = true;
+								}
+						} else {
+								Enemy_NumEigth_GameObject.gameObject.transform.localScale = new Vector3 (-1, 1, 1);
+								transform.Translate (-Vector3.right * Time.deltaTime * Enemy_NumEigth_Speed);
+						}
+						Enemy_NumEigth_GameObject.animation.CrossFade ("xg07_xingzou");
+				}
+				if (isBeHit == true) {
+						Enemy_NumEigth_GameObject.animation.CrossFade ("xg07_beida");
+						yield return new WaitForSeconds (Enemy_NumEigth_GameObject.animation ["xg07_beida"].length);
+						isBeHit = false;
+				}
+
+		}
+		void OnCollisionEnter (Collision collision) {
+				if (collision.gameObject.tag == "Chicken") {
+						return;
+				} else if (collision.gameObject.tag == "bullet") {
+						isBeHit = true;
+						Blood = Blood - collision.gameObject.GetComponent<GunValue> ().weili;
+				} else if (collision.gameObject.tag == "dead") {
+						isDeath = true;
+				}
+		}
+		void OnTriggerEnter (Collider other)
+		{
+				if (other.tag == "bullet") {
+						mygame.myaudio.PlayOneShot(audio_beida);
+						float atk = other.GetComponent<boom1>().attackForce;
+						isBeHit = true;
+						Blood -= atk;
+				}
+		}
+}
