@@ -37,13 +37,13 @@ public class player : MonoBehaviour
 		isFire = true;
 		fireNumber = 0;       //開始時 場上無子彈
 		mygame.isPause  = false;
-		fireNumbers =  mygame.mybullet[no]; //這把槍的子彈量
 		if(EnemyGenerate.Stage == 0)
 		{
 		no = 5;
 		}
 		else
 		no = PlayerPrefs.GetInt("gun");
+		fireNumbers =  mygame.mybullet[no]; //這把槍的子彈量
 		
 		}
 
