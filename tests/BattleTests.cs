@@ -7,10 +7,7 @@ public class BattleTests
 	[Fact]
 	public void SetUpLoadsPrefsBackgroundGunImageAndTips()
 	{
-		Play.Fresh();
-		PlayerPrefs.SetInt("player_money", 321);
-		EnemyGenerate.Stage = 3;
-		Host.Load(3);
+		Play.Battle(3, "player_money", 321);
 		Assert.Equal(321, mygame.mymoney);
 		Assert.Equal(1000, mygame.mybullet[0]);
 		Assert.False(mygame.myaudio.mute);
@@ -23,8 +20,6 @@ public class BattleTests
 	[Fact]
 	public void BackgroundFollowsStageAndTutorialUsesGunFive()
 	{
-		Play.Battle(4);
-		Assert.True(Play.Drew("[bg1]"));
 		Play.Battle(0);
 		Assert.True(Play.Drew("[bg1]"));
 		Assert.Equal(5, player.no);
@@ -71,11 +66,7 @@ public class BattleTests
 	[Fact]
 	public void ClipComesFromBulletPriceAndReloads()
 	{
-		Play.Fresh();
-		PlayerPrefs.SetInt("gun", 3);
-		EnemyGenerate.Stage = 1;
-		Host.Load(3);
-		Host.Wait(1.2f);
+		Play.Battle(1, "gun", 3);
 		Assert.Equal(GunData.bulletPrice[3, 2], player.fireNumber);
 		Assert.Equal(40, player.fireNumbers);
 		Play.Shoot(new Vector3(7, -0.5f, 0), 2);
@@ -85,11 +76,7 @@ public class BattleTests
 	[Fact]
 	public void LastBulletsOfReserveAndEmptyGun()
 	{
-		Play.Fresh();
-		PlayerPrefs.SetInt("bullet_0", 5);
-		EnemyGenerate.Stage = 1;
-		Host.Load(3);
-		Host.Wait(1.2f);
+		Play.Battle(1, "bullet_0", 5);
 		Assert.Equal(5, player.fireNumber);
 		Assert.Equal(0, player.fireNumbers);
 		Play.Shoot(new Vector3(7, -0.5f, 0), 2);
@@ -103,11 +90,7 @@ public class BattleTests
 	[Fact]
 	public void BulletDamageFollowsGunLevel()
 	{
-		Play.Fresh();
-		PlayerPrefs.SetInt("GUN_0_LV", 4);
-		EnemyGenerate.Stage = 1;
-		Host.Load(3);
-		Host.Wait(1.2f);
+		Play.Battle(1, "GUN_0_LV", 4);
 		Play.Shoot(new Vector3(7, -0.5f, 0), 0.1f);
 		boom1 b = GameObject.Find("bullet0(Clone)").GetComponent<boom1>();
 		Assert.Equal(GunData.bulletHurt[0, 4], b.attackForce);

@@ -22,10 +22,11 @@ static class Play
 		Host.Start();
 	}
 
-	// a battle of the stage, after boot and title, its first reload done
-	public static void Battle(int stage)
+	// a battle of the stage, after boot and title (and a pref of the test's), its first reload done
+	public static void Battle(int stage, string pref = null, int value = 0)
 	{
 		Fresh();
+		if (pref != null) PlayerPrefs.SetInt(pref, value);
 		EnemyGenerate.Stage = stage;
 		Host.Load(3);
 		Host.Wait(1.2f);
