@@ -223,7 +223,9 @@ public static class Scenes
 			c.radius = 0.2f;
 			c.isTrigger = true;
 			bullet.AddComponent<Rigidbody>();
-			bullet.AddComponent<ClearBullet>().sudu = 450;
+			ClearBullet clear = bullet.AddComponent<ClearBullet>();
+			clear.sudu = 450;
+			clear.liveTime = 2;
 			bullet.AddComponent<boom1>().boom = boom;
 			p.bullet[i] = bullet;
 			p.Gun_Fire[i] = gunFire;

@@ -1,21 +1,8 @@
 using UnityEngine;
 
-public class ClearBullet : MonoBehaviour {
+//子弹过了liveTime就清除，同desboom
+public class ClearBullet : desboom {
 
 	//子弹的速度
 	public float sudu;
-
-	public float creationtime;
-
-	public float liveTime = 2f;
-
-	void Awake () {
-		creationtime=Time.time;
-	}
-
-	void Update () {
-		if(Time.time>creationtime+liveTime){
-			Destroy(gameObject);
-		}
-	}
 }
