@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -17,6 +19,16 @@ public class MonsterTests
 		Assert.True(gw == null);
 		Assert.Equal(35, mygame.mymoney);
 		Assert.Equal(35, mygame.myscore);
+	}
+
+	[Fact]
+	public void KamikazeHitsTheBusOnceAndIsGone()
+	{
+		Play.Quiet(1);
+		GameObject gw = Play.Spawn("GW2", -3, -0.5f);
+		Host.Wait(3);
+		Assert.True(gw == null);
+		Assert.Equal(300 - 31, atmHp.curbusHp);
 	}
 
 	[Fact]
@@ -63,6 +75,18 @@ public class MonsterTests
 	}
 
 	[Fact]
+	public void ChickenHuntersWalkInTheChickensDepth()
+	{
+		foreach (string name in new[] { "xg01", "xg02", "xg04", "xg06", "xg07", "xg10" })
+		{
+			Play.Quiet(1);
+			GameObject hunter = Play.Spawn(name, 0, -2.5f);
+			Host.Wait(1);
+			Assert.Equal(0f, hunter.transform.position.z);
+		}
+	}
+
+	[Fact]
 	public void ChickenAttackerHitsItsChickenUntilItDies()
 	{
 		Play.Quiet(1);
@@ -88,6 +112,19 @@ public class MonsterTests
 		Host.Wait(2.5f);
 		Assert.False(yun.enabled);
 		Assert.True(player.isFire);
+	}
+
+	[Fact]
+	public void BomberKilledByOneShotPaysOnce()
+	{
+		Play.Quiet(1);
+		mygame.gunlvs[0] = 8;
+		GameObject bomber = Play.Spawn("xg03", 4, -0.5f);
+		Play.Shoot(bomber.transform.position, 0.1f);
+		Host.Wait(3);
+		Assert.True(bomber == null);
+		Assert.Equal(27, mygame.mymoney);
+		Assert.Equal(27, mygame.myscore);
 	}
 
 	[Fact]
@@ -117,8 +154,19 @@ public class MonsterTests
 		Assert.Equal(0, Play.Count("xg10(Clone)"));
 		foreach (GameObject e in Play.Enemies()) Object.Destroy(e);
 		Host.Wait(0.1f);
+		GameObject first = GameObject.Find("xg10(Clone)");
 		Assert.Equal(1, Play.Count("xg10(Clone)"));
 		Host.Wait(21);
-		Assert.Equal(2, Play.Count("xg10(Clone)"));
+		Assert.Contains(Play.Enemies(), g => g.name == "xg10(Clone)" && g != first);
+	}
+
+	// Unity attaches a script only from the file of its class's name
+	[Fact]
+	public void EveryScriptIsInAFileOfItsClassName()
+	{
+		string root = System.AppContext.BaseDirectory;
+		while (!File.Exists(Path.Combine(root, "Game.csproj"))) root = Path.GetDirectoryName(root);
+		string[] files = new[] { "001_Assets", "002_Assets" }.SelectMany(d => Directory.GetFiles(Path.Combine(root, d), "*.cs", SearchOption.AllDirectories)).Select(Path.GetFileNameWithoutExtension).ToArray();
+		Assert.All(typeof(ManagementSprit).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(MonoBehaviour))), t => Assert.Contains(t.Name, files));
 	}
 }

@@ -52,7 +52,7 @@ public class BossAI : MonoBehaviour {
 						} else {
 							boss.animation.Play("BOSS_gongji");
 							yield return new WaitForSeconds(boss.animation["BOSS_gongji"].length);
-							atmHp.curbusHp -= attack;
+							if (life > 0) atmHp.curbusHp -= attack;
 					}
 			}
 

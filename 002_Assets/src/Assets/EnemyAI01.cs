@@ -26,7 +26,7 @@ public class EnemyAI01 : MonoBehaviour {
 
 
 	IEnumerator Start() {
-		sudu += EnemyGenerate.Stage / 50;
+		sudu += EnemyGenerate.Stage / 50f;
 		guaiwu.animation["GW"+guaiwuID+"_xingzou"].layer = 1;
 		guaiwu.animation["GW"+guaiwuID+"_gongji"].layer = 1;
 		guaiwu.animation["GW"+guaiwuID+"_shouji"].layer = 0;
@@ -61,12 +61,13 @@ public class EnemyAI01 : MonoBehaviour {
 						if (transform.position.x - target.position.x <= attackDist) {
 								guaiwu.animation.Play ("GW"+guaiwuID+"_gongji");
 								yield return new WaitForSeconds(guaiwu.animation["GW"+guaiwuID+"_gongji"].length);
+								if (life <= 0) yield break;
 								if(guaiwuID == 2) {
 									Destroy(gameObject); 
 									atmHp.curbusHp -= attack;
 									Debug.Log ("--HP");
 								}
-								if(guaiwuID == 6) {
+								else if(guaiwuID == 6) {
 									Instantiate(firework2,transform.position,Quaternion.identity);
 									atmHp.curbusHp -= attack;
 									Debug.Log ("--HP");

@@ -49,7 +49,7 @@ public class EnemyAI03 : MonoBehaviour {
 				} else {
 			attackDist = 0.5f;
 					}
-		sudu += EnemyGenerate.Stage / 100;
+		sudu += EnemyGenerate.Stage / 100f;
 		while (true) {
 			yield return StartCoroutine(myAi());
 				}
@@ -80,7 +80,7 @@ public class EnemyAI03 : MonoBehaviour {
 				clone = Instantiate(penqi,penqidian.position,Quaternion.identity)as GameObject;
 				clone.animation.Play ("GW3_penqi");
 				yield return new WaitForSeconds(guaiwu.animation["GW"+guaiwuID+"_gongji"].length);
-				atmHp.curbusHp  -= attack;
+				if (life > 0) atmHp.curbusHp  -= attack;
 				Destroy(clone);
 				}
 			}

@@ -81,8 +81,9 @@ public class Enemy_NumFive_AI : MonoBehaviour {
 						if (isBack == false) {
 								if (ClosestEnemy == null || ClosestEnemy.GetComponent<ChickenSprit> ().Chicken_Boold <= 0f) {
 										isBack = true;
+										mygame.myaudio.PlayOneShot(audio_xiao);
 								} else if (transform.position.x - (ClosestEnemy.transform.position.x + ClosestEnemy.transform.localScale.x + ClosestEnemy.transform.localScale.x) > 0f) {
-										Vector3 target = new Vector3(ClosestEnemy.transform.position.x,ClosestEnemy.transform.position.y,ClosestEnemy.transform.position.y);
+										Vector3 target = new Vector3(ClosestEnemy.transform.position.x,ClosestEnemy.transform.position.y,ClosestEnemy.transform.position.z);
 										transform.position = Vector3.MoveTowards(transform.position, target, Time.deltaTime * Enemy_NumFive_Speed);
 										Enemy_NumFive_GameObject.animation.Play("xg5_xingzou");
 								} else {
@@ -91,7 +92,6 @@ public class Enemy_NumFive_AI : MonoBehaviour {
 										ClosestEnemy.GetComponent<ChickenSprit> ().isBeHit = true;
 								}
 						} else {
-							mygame.myaudio.PlayOneShot(audio_xiao);
 							Enemy_NumFive_GameObject.animation.Play("xg5_xingzou");
 								Enemy_NumFive_GameObject.gameObject.transform.localScale = new Vector3 (-1, 1, 1);
 								transform.Translate (-Vector3.right * Time.deltaTime * Enemy_NumFive_Speed);

@@ -59,7 +59,7 @@ public class Enemy_NumThree_AI : MonoBehaviour {
 	
 		}
 		
-		if(isBeHit)
+		if(isBeHit && Boold > 0)
 		{
 			Enemy_NumThree_GameObject.animation.CrossFade("xg03_beida");
 			yield return new WaitForSeconds(Enemy_NumThree_GameObject.animation["xg03_beida"].length);

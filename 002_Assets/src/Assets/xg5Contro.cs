@@ -27,10 +27,10 @@ public class xg5Contro : MonoBehaviour {
 	}
 		void OnCollisionEnter (Collision collision)
 		{
-		if (collision.gameObject.tag == "Bullet"){
+		if (collision.gameObject.tag == "bullet"){
 			isAt = true;
 		}
-		if (xg1_life >0){
+		if (xg1_life >0 && collision.gameObject.tag == "bullet"){
 			float attackforce = collision.gameObject.GetComponent <boom1>().attackForce;
 				xg1_life = xg1_life - attackforce;
 		}
