@@ -224,7 +224,7 @@ public static class Scenes
 			c.isTrigger = true;
 			bullet.AddComponent<Rigidbody>();
 			ClearBullet clear = bullet.AddComponent<ClearBullet>();
-			clear.sudu = 450;
+			clear.sudu = 15;
 			clear.liveTime = 2;
 			bullet.AddComponent<boom1>().boom = boom;
 			p.bullet[i] = bullet;

@@ -16,9 +16,9 @@ public class BootTests
 	public void TitleSeedsFirstRunPrefsAfterBootDefaultsAndClickOpensMenu()
 	{
 		Play.Fresh();
-		// boot's gun 0 comes first; the title fills what boot left unset
+		// boot's gun levels come first, gun 4's too; the title fills what boot left unset
 		Assert.Equal(1, PlayerPrefs.GetInt("GUN_0_LV"));
-		Assert.Equal(3, PlayerPrefs.GetInt("GUN_4_LV"));
+		Assert.Equal(0, PlayerPrefs.GetInt("GUN_4_LV"));
 		Assert.Equal(1000, PlayerPrefs.GetInt("bullet_0"));
 		Assert.Equal(1500, PlayerPrefs.GetInt("bullet_5"));
 		Assert.Equal(3, PlayerPrefs.GetInt("bullet_8"));

@@ -164,6 +164,7 @@ IEnumerator doGeneratEnemy()
 	 {
 	mygame.isend = true;
 	  Instantiate(vc,Vector3.zero,Quaternion.identity);
+	  Destroy(gameObject);
 	 }
 	}
 }

@@ -114,7 +114,7 @@ public class player : MonoBehaviour
          	}
          clone.transform.eulerAngles =  new Vector3(0,180,angle);
          v01 = bullet[no].GetComponent<ClearBullet>().sudu/(x1-(firepoint.transform.position.x));	      
-         clone.transform.rigidbody.velocity  = (target-firepoint.position)*v01 *Time.deltaTime; 
+         clone.transform.rigidbody.velocity  = (target-firepoint.position)*v01; 
          clone.GetComponent<boom1>().attackForce = GunData.bulletHurt[no,mygame.gunlvs[no]];
          clone.GetComponent<boom1>().no = no;
      	 fireNumber--;

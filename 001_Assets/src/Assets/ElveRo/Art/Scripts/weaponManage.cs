@@ -23,11 +23,11 @@ public class weaponManage : MonoBehaviour {
 		PlayerPrefs.SetInt("GUN_3_LV",0);
 		}
 		
-		if(!PlayerPrefs.HasKey("GUN_2_LV"))
+		if(!PlayerPrefs.HasKey("GUN_4_LV"))
 		{
 		PlayerPrefs.SetInt("GUN_4_LV",0);
 		}
-		if(!PlayerPrefs.HasKey("GUN_2_LV"))
+		if(!PlayerPrefs.HasKey("GUN_4_LV"))
 		{
 		PlayerPrefs.SetInt("GUN_4_LV",0);
 		}
