@@ -166,7 +166,7 @@ public class MonsterTests
 	{
 		string root = System.AppContext.BaseDirectory;
 		while (!File.Exists(Path.Combine(root, "Game.csproj"))) root = Path.GetDirectoryName(root);
-		string[] files = new[] { "001_Assets", "002_Assets" }.SelectMany(d => Directory.GetFiles(Path.Combine(root, d), "*.cs", SearchOption.AllDirectories)).Select(Path.GetFileNameWithoutExtension).ToArray();
+		string[] files = Directory.GetFiles(Path.Combine(root, "Assets"), "*.cs", SearchOption.AllDirectories).Select(Path.GetFileNameWithoutExtension).ToArray();
 		Assert.All(typeof(ManagementSprit).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(MonoBehaviour))), t => Assert.Contains(t.Name, files));
 	}
 }
