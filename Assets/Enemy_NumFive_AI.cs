@@ -7,7 +7,7 @@ public class Enemy_NumFive_AI : MonoBehaviour {
 		public float Enemy_NumFive_Speed;
 		public float Attack;
 		private GameObject ClosestEnemy;
-		private GameObject FindPlane;
+		private GameObject FindPlayer;
 		private bool isBeHit;
 		private bool isBack;
 		private bool isDeath;
@@ -40,7 +40,7 @@ public class Enemy_NumFive_AI : MonoBehaviour {
 				isBack = false;
 				isDeath = false;
 				isBeHit = false;
-				FindPlane = GameObject.Find ("zhujue");
+				FindPlayer = GameObject.Find ("zhujue");
 				ClosestEnemy = FindClosestEnemy ();
 				if (ClosestEnemy == null) {
 						isHaveTarget = false;
@@ -67,9 +67,9 @@ public class Enemy_NumFive_AI : MonoBehaviour {
 						}
 						Destroy (gameObject);
 				} else if (isHaveTarget == false) {
-						if (transform.position.x - (FindPlane.transform.position.x + FindPlane.transform.localScale.x) > 0f && isBack == false) {
+						if (transform.position.x - (FindPlayer.transform.position.x + FindPlayer.transform.localScale.x) > 0f && isBack == false) {
 								transform.Translate (Vector3.right * Time.deltaTime * Enemy_NumFive_Speed);
-						} else if (transform.position.x - (FindPlane.transform.position.x + FindPlane.transform.localScale.x) <= 0f) {
+						} else if (transform.position.x - (FindPlayer.transform.position.x + FindPlayer.transform.localScale.x) <= 0f) {
 								isBack = true;
 						}
 						if (isBack == true) {

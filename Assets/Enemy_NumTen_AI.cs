@@ -9,7 +9,7 @@ public class Enemy_NumTen_AI : MonoBehaviour {
 	public GameObject FirePre;
 	public GameObject FirePoint;
 	private GameObject ClosestEnemy;
-	private GameObject FindPlane;
+	private GameObject FindPlayer;
 	
 	private bool isBeHit;
 	private bool isBack;
@@ -50,7 +50,7 @@ public class Enemy_NumTen_AI : MonoBehaviour {
 		isDeath = false;
 		isBeHit = false;
 		
-		FindPlane = GameObject.Find("zhujue");
+		FindPlayer = GameObject.Find("zhujue");
 		ClosestEnemy = FindClosestEnemy();
 		
 		if(ClosestEnemy == null)
@@ -94,11 +94,11 @@ public class Enemy_NumTen_AI : MonoBehaviour {
 		
 			if(!isHaveTarget)// 没有敌人
 		{
-			if(transform.position.x - (FindPlane.transform.position.x + FindPlane.transform.localScale.x) > 0 && !isBack)
+			if(transform.position.x - (FindPlayer.transform.position.x + FindPlayer.transform.localScale.x) > 0 && !isBack)
 			{
 				transform.Translate(Vector3.right* Time.deltaTime * Enemy_NumTen_Speed);
 			}
-			else if (transform.position.x - (FindPlane.transform.position.x + FindPlane.transform.localScale.x) <= 0)
+			else if (transform.position.x - (FindPlayer.transform.position.x + FindPlayer.transform.localScale.x) <= 0)
 			{
 				isBack = true;
 			}
@@ -169,9 +169,9 @@ public class Enemy_NumTen_AI : MonoBehaviour {
 		if(other.tag == "bullet")
 		{	
             mygame.myaudio.PlayOneShot(audio_beida);
-			float blood = other.GetComponent<boom1>().attackForce;
+			float atk = other.GetComponent<boom1>().attackForce;
 			isBeHit = true;
-			Blood = Blood - blood;
+			Blood = Blood - atk;
 		}
 	}
 }

@@ -96,10 +96,10 @@ public class Enemy_NumThree_AI : MonoBehaviour {
 	void OnTriggerEnter (Collider other) {
 			if(other.tag == "bullet")
 		{	
-			float blood = other.GetComponent<boom1>().attackForce;
+			float atk = other.GetComponent<boom1>().attackForce;
 			isBeHit = true;
 			mygame.myaudio.PlayOneShot(audio_beida);
-			Boold= Boold- blood;
+			Boold= Boold- atk;
 		}
 	}
 }

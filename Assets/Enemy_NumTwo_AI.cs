@@ -7,7 +7,7 @@ public class Enemy_NumTwo_AI : MonoBehaviour {
 	public GameObject Enemy_NumTwo_GameObject;
 
 	private GameObject ClosestEnemy;
-	private GameObject FindPlane;
+	private GameObject FindPlayer;
 	private bool isHaveTarget;
 	private bool isBack;
 	private bool isBeHit;
@@ -52,7 +52,7 @@ public class Enemy_NumTwo_AI : MonoBehaviour {
 		
 		ClosestEnemy = FindClosestEnemy();
 		
-		FindPlane = GameObject.Find("zhujue");
+		FindPlayer = GameObject.Find("zhujue");
 		if(ClosestEnemy == null)
 		{
 			isHaveTarget = false;
@@ -92,11 +92,11 @@ public class Enemy_NumTwo_AI : MonoBehaviour {
 		{
 		if(!isHaveTarget)// 没有敌人
 		{
-			if(transform.position.x - (FindPlane.transform.position.x + FindPlane.transform.localScale.x) > 0 && !isBack)
+			if(transform.position.x - (FindPlayer.transform.position.x + FindPlayer.transform.localScale.x) > 0 && !isBack)
 			{
 				transform.Translate(Vector3.right* Time.deltaTime * Enemy_NumTwo_Speed);
 			}
-			else if (transform.position.x - (FindPlane.transform.position.x + FindPlane.transform.localScale.x) <= 0)
+			else if (transform.position.x - (FindPlayer.transform.position.x + FindPlayer.transform.localScale.x) <= 0)
 			{
 				isBack = true;
 			}

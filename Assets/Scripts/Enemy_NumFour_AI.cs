@@ -15,7 +15,7 @@ public class Enemy_NumFour_AI : MonoBehaviour {
 	
 	private GameObject ClosestEnemy;
 
-	private GameObject FindPlane;
+	private GameObject FindPlayer;
 
 	private bool isBeHit;
 
@@ -72,7 +72,7 @@ public class Enemy_NumFour_AI : MonoBehaviour {
 		
 		isBeHit=false;
 		
-		FindPlane=GameObject.Find("zhujue");
+		FindPlayer=GameObject.Find("zhujue");
 		
 		ClosestEnemy= FindClosestEnemy();
 
@@ -116,9 +116,9 @@ public class Enemy_NumFour_AI : MonoBehaviour {
 		}else if(isHaveTarget==false)
 		{
 			
-			if(transform.position.x-(FindPlane.transform.position.x+FindPlane.transform.localScale.x)>0&&isBack==false)
+			if(transform.position.x-(FindPlayer.transform.position.x+FindPlayer.transform.localScale.x)>0&&isBack==false)
 				transform.Translate(Vector3.right*Time.deltaTime*Enemy_NumFour_Speed);
-			else if(transform.position.x-(FindPlane.transform.position.x+FindPlane.transform.localScale.x)<=0)
+			else if(transform.position.x-(FindPlayer.transform.position.x+FindPlayer.transform.localScale.x)<=0)
 				isBack=true;
 			
 			if(isBack==true)

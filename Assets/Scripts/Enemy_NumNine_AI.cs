@@ -13,7 +13,7 @@ public class Enemy_NumNine_AI : MonoBehaviour {
 
 	public GameObject FirePoint;
 
-	private GameObject FindPlyer;
+	private GameObject FindPlayer;
 
 	private bool isDeath;
 
@@ -38,7 +38,7 @@ public class Enemy_NumNine_AI : MonoBehaviour {
 		Enemy_NumNine_GameObject.animation["xg09_beida"].wrapMode=WrapMode.Once;
 
 		
-		FindPlyer=GameObject.Find("zhujue");
+		FindPlayer=GameObject.Find("zhujue");
 
 
 		isDeath=false;
@@ -72,7 +72,7 @@ public class Enemy_NumNine_AI : MonoBehaviour {
 			yield return new WaitForSeconds(Enemy_NumNine_GameObject.animation["xg09_siwang"].length);
 			
 			Destroy(gameObject);
-		}else if(transform.position.x-(FindPlyer.transform.position.x+5f)>0)
+		}else if(transform.position.x-(FindPlayer.transform.position.x+5f)>0)
 		{
 			Enemy_NumNine_GameObject.animation.CrossFade("xg09_xingzou");
 			
@@ -116,16 +116,16 @@ public class Enemy_NumNine_AI : MonoBehaviour {
 		{
 			mygame.myaudio.PlayOneShot(audio_beida);
 			
-			float AA=other.GetComponent<boom1>().attackForce;
+			float atk=other.GetComponent<boom1>().attackForce;
 			
 
 			isBeHit=true;
 
 			if(isDefense)
 			{
-				Blood -=AA/2;
+				Blood -=atk/2;
 			}else
-			Blood=Blood-AA;
+			Blood=Blood-atk;
 		}
 	}
 }

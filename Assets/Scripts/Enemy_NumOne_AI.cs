@@ -11,7 +11,7 @@ public class Enemy_NumOne_AI : MonoBehaviour {
 
 	private GameObject ClosestEnemy;
 
-	private GameObject FindPlane;
+	private GameObject FindPlayer;
 
 	private bool isHaveTarget=false;
 
@@ -64,7 +64,7 @@ public class Enemy_NumOne_AI : MonoBehaviour {
 		
 		ClosestEnemy=FindClosestEnemy();
 		
-		FindPlane=GameObject.Find ("zhujue");
+		FindPlayer=GameObject.Find ("zhujue");
 		
 		
 		
@@ -126,9 +126,9 @@ public class Enemy_NumOne_AI : MonoBehaviour {
 			
 		}else if(isHaveTarget==false)
 		{
-			if(transform.position.x-(FindPlane.transform.position.x+FindPlane.transform.localScale.x)>0 && isBack==false)
+			if(transform.position.x-(FindPlayer.transform.position.x+FindPlayer.transform.localScale.x)>0 && isBack==false)
 				transform.Translate(Vector3.right*Time.deltaTime*Enemy_One_Speed);
-			else if(transform.position.x-(FindPlane.transform.position.x+FindPlane.transform.localScale.x)<=0)
+			else if(transform.position.x-(FindPlayer.transform.position.x+FindPlayer.transform.localScale.x)<=0)
 				 isBack=true;
 			
 			if(isBack==true)

@@ -18,7 +18,7 @@ public class Enemy_NumSeven_AI : MonoBehaviour {
 
 	private GameObject ClosestEnemy;
 	
-	private GameObject FindPlane;
+	private GameObject FindPlayer;
 	
 	private bool isBeHit;
 	
@@ -70,7 +70,7 @@ public class Enemy_NumSeven_AI : MonoBehaviour {
 		
 		isBeHit=false;
 		
-		FindPlane=GameObject.Find("zhujue");
+		FindPlayer=GameObject.Find("zhujue");
 		
 		ClosestEnemy= FindClosestEnemy();
 		
@@ -122,9 +122,9 @@ public class Enemy_NumSeven_AI : MonoBehaviour {
 		}else if(isHaveTarget==false)
 		{
 			
-			if(transform.position.x-(FindPlane.transform.position.x+FindPlane.transform.localScale.x)>0 && isBack==false)
+			if(transform.position.x-(FindPlayer.transform.position.x+FindPlayer.transform.localScale.x)>0 && isBack==false)
 				transform.Translate(Vector3.right*Time.deltaTime*Enemy_NumSeven_Speed);
-			else if(transform.position.x-(FindPlane.transform.position.x+FindPlane.transform.localScale.x)<=0)
+			else if(transform.position.x-(FindPlayer.transform.position.x+FindPlayer.transform.localScale.x)<=0)
 				isBack=true;
 			
 			if(isBack==true)

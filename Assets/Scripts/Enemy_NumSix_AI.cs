@@ -18,7 +18,7 @@ public class Enemy_NumSix_AI : MonoBehaviour {
 	
 	private GameObject ClosestEnemy;
 	
-	private GameObject FindPlane;
+	private GameObject FindPlayer;
 	
 	private bool isBeHit;
 	
@@ -77,7 +77,7 @@ public class Enemy_NumSix_AI : MonoBehaviour {
 		
 		isBeHit=false;
 		
-		FindPlane=GameObject.Find("zhujue");
+		FindPlayer=GameObject.Find("zhujue");
 		
 		ClosestEnemy= FindClosestEnemy();
 		
@@ -122,9 +122,9 @@ public class Enemy_NumSix_AI : MonoBehaviour {
 		}else if(isHaveTarget==false)
 		{
 			
-			if(transform.position.x-(FindPlane.transform.position.x+FindPlane.transform.localScale.x)>0 && isBack==false)
+			if(transform.position.x-(FindPlayer.transform.position.x+FindPlayer.transform.localScale.x)>0 && isBack==false)
 				transform.Translate(Vector3.right*Time.deltaTime*Enemy_NumSix_Speed);
-			else if(transform.position.x-(FindPlane.transform.position.x+FindPlane.transform.localScale.x)<=0)
+			else if(transform.position.x-(FindPlayer.transform.position.x+FindPlayer.transform.localScale.x)<=0)
 				isBack=true;
 			
 			if(isBack==true)
@@ -213,10 +213,10 @@ public class Enemy_NumSix_AI : MonoBehaviour {
 			
 			
 			mygame.myaudio.PlayOneShot(audio_beida);
-			float AA=other.GetComponent<boom1>().attackForce;
+			float atk=other.GetComponent<boom1>().attackForce;
 			isBeHit=true;
 
-			Blood-=AA;
+			Blood-=atk;
 			
 			
 		}

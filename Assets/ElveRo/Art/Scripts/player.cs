@@ -69,7 +69,7 @@ public class player : MonoBehaviour
 	  	isFire = false;
 	  	fireNumbers -= GunData.bulletPrice[no,2];
 	  	fireNumber += GunData.bulletPrice[no,2];
-	  	StartCoroutine(Do());
+	  	StartCoroutine(Reload());
 	  	mygame.myaudio.PlayOneShot(waitSound);
 	  	}
 	  	
@@ -78,7 +78,7 @@ public class player : MonoBehaviour
 	  	fireNumber += mygame.mybullet[no];
 	  	fireNumbers = 0;
 	  	mygame.mybullet[no] = 0;
-	  	StartCoroutine(Do());
+	  	StartCoroutine(Reload());
 	  	}
 	  	
 	  	  if(fireNumber <1 && fireNumbers  <1)
@@ -126,7 +126,7 @@ public class player : MonoBehaviour
 		}
     }
 	
-	 IEnumerator Do()
+	 IEnumerator Reload()
    {	
    isFire = false;
    yield return new WaitForSeconds(1f);
