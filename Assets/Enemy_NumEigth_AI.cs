@@ -82,8 +82,7 @@ public class Enemy_NumEigth_AI : MonoBehaviour {
 								if (ClosestEnemy == null || ClosestEnemy.GetComponent<ChickenSprit> ().Chicken_Boold <= 0f) {
 										isBack = true;
 								} else if (transform.position.x - (ClosestEnemy.transform.position.x + ClosestEnemy.transform.localScale.x + ClosestEnemy.transform.localScale.x) > 0f) {
-										Vector3 target = new Vector3 (ClosestEnemy.transform.position.x, ClosestEnemy.transform.position.y, ClosestEnemy.transform.position.z);
-										transform.position = Vector3.MoveTowards (transform.position, target, Time.deltaTime * Enemy_NumEigth_Speed);
+										transform.position = Vector3.MoveTowards (transform.position, ClosestEnemy.transform.position, Time.deltaTime * Enemy_NumEigth_Speed);
 								} else if (ClosestEnemy == null) {
 										isBack = true;
 								} else {

@@ -83,8 +83,7 @@ public class Enemy_NumFive_AI : MonoBehaviour {
 										isBack = true;
 										mygame.myaudio.PlayOneShot(audio_xiao);
 								} else if (transform.position.x - (ClosestEnemy.transform.position.x + ClosestEnemy.transform.localScale.x + ClosestEnemy.transform.localScale.x) > 0f) {
-										Vector3 target = new Vector3(ClosestEnemy.transform.position.x,ClosestEnemy.transform.position.y,ClosestEnemy.transform.position.z);
-										transform.position = Vector3.MoveTowards(transform.position, target, Time.deltaTime * Enemy_NumFive_Speed);
+										transform.position = Vector3.MoveTowards(transform.position, ClosestEnemy.transform.position, Time.deltaTime * Enemy_NumFive_Speed);
 										Enemy_NumFive_GameObject.animation.Play("xg5_xingzou");
 								} else {
 										Enemy_NumFive_GameObject.animation.CrossFade ("xg5_gongji");

@@ -121,8 +121,7 @@ public class Enemy_NumTen_AI : MonoBehaviour {
 				}
 				else if(transform.position.x -(ClosestEnemy.transform.position.x+ClosestEnemy.transform.localScale.x + ClosestEnemy.transform.localScale.x) > 0)
 				{
-					Vector3 target = new Vector3(ClosestEnemy.transform.position.x, ClosestEnemy.transform.position.y, ClosestEnemy.transform.position.z);
-					transform.position = Vector3.MoveTowards(transform.position, target, Time.deltaTime * Enemy_NumTen_Speed);
+					transform.position = Vector3.MoveTowards(transform.position, ClosestEnemy.transform.position, Time.deltaTime * Enemy_NumTen_Speed);
 				}
 				else
 				{

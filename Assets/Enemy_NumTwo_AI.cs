@@ -115,8 +115,7 @@ public class Enemy_NumTwo_AI : MonoBehaviour {
 			{
 				if(transform.position.x -(ClosestEnemy.transform.position.x+ClosestEnemy.transform.localScale.x) > 0)
 				{
-					Vector3 target = new Vector3(ClosestEnemy.transform.position.x, ClosestEnemy.transform.position.y, ClosestEnemy.transform.position.z);
-					transform.position = Vector3.MoveTowards(transform.position, target, Time.deltaTime * Enemy_NumTwo_Speed);
+					transform.position = Vector3.MoveTowards(transform.position, ClosestEnemy.transform.position, Time.deltaTime * Enemy_NumTwo_Speed);
 					Enemy_NumTwo_GameObject.animation.CrossFade("xg01_xingzou");
 				}
 				else

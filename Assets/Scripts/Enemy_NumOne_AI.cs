@@ -147,9 +147,7 @@ public class Enemy_NumOne_AI : MonoBehaviour {
 			if(transform.position.x-(ClosestEnemy.transform.position.x+ClosestEnemy.transform.localScale.x)>0 )
 			{
 				
-				Vector3 vas3=new Vector3(ClosestEnemy.transform.position.x,ClosestEnemy.transform.position.y,ClosestEnemy.transform.position.z);
-				
-				transform.position= Vector3.MoveTowards(transform.position,vas3,Time.deltaTime*Enemy_One_Speed);
+				transform.position= Vector3.MoveTowards(transform.position,ClosestEnemy.transform.position,Time.deltaTime*Enemy_One_Speed);
 				
 				Enemy_One_GameObject.animation.CrossFade("xg01_xingzou");
 			}

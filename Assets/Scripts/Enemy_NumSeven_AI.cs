@@ -149,9 +149,7 @@ public class Enemy_NumSeven_AI : MonoBehaviour {
 				}
 				else if(transform.position.x-(ClosestEnemy.transform.position.x+ClosestEnemy.transform.localScale.x+ClosestEnemy.transform.localScale.x)>0)
 				{
-					Vector3 vas3=new Vector3(ClosestEnemy.transform.position.x,ClosestEnemy.transform.position.y,ClosestEnemy.transform.position.z);
-					
-					transform.position= Vector3.MoveTowards(transform.position,vas3,Time.deltaTime*Enemy_NumSeven_Speed);
+					transform.position= Vector3.MoveTowards(transform.position,ClosestEnemy.transform.position,Time.deltaTime*Enemy_NumSeven_Speed);
 				}else if(ClosestEnemy==null)
 				{
 					isBack=true;
