@@ -39,7 +39,7 @@ public class player : MonoBehaviour
 		mygame.isPause  = false;
 		if(EnemyGenerate.Stage == 0)
 		{
-		no = 5;
+		no = GunData.GUN_ZJQ;
 		}
 		else
 		no = PlayerPrefs.GetInt("gun");
