@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class weaponManage : MonoBehaviour {
 
-	public weaponManage(){}
-	
 	public void Awake()
 	{
 		if(!PlayerPrefs.HasKey("GUN_0_LV"))
